@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using LecturaApp.Controls;
 using LecturaApp.Views;
 using Xamarin.Forms;
 
@@ -63,7 +64,7 @@ namespace LecturaApp
                             }
                         }
 
-                        Process.GetCurrentProcess().CloseMainWindow();
+                        DependencyService.Get<ICloseApplication>()?.closeApplication();
                         ret = true;
                     }
 

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace LecturaApp.ViewModels
+{
+    public class LecturaViewModel : BaseViewModel
+    {
+        public LecturaViewModel(Entry txtCB)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace LecturaApp.ViewModels
+{
+    public class ListaUbiViewModel : BaseViewModel
+    {
+        public ListaUbiViewModel(ListView UbiListView)
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace LecturaApp.ViewModels
+{
+    public class ReubicacionViewModel : BaseViewModel
+    {
+    }
+}
