@@ -6,6 +6,8 @@ using LecturaApp.Droid;
 using Xamarin.Forms;  
 using Xamarin.Forms.Platform.Android;  
 
+[assembly: ExportRenderer(typeof(LecturaApp.Controls.EntryKeybord.SoftkeyboardDisabledEntry), typeof(SoftkeyboardDisabledEntryRenderer))]
+
 namespace LecturaApp.Droid
 {
     /// <summary>
