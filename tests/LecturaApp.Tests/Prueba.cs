@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using EvnoRoApi;
+using LecturaApp.Controls;
+using LecturaApp.Droid;
+using LecturaApp.ViewModels;
+using LecturaApp.Views;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using ModelsEvnoRo.Models;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LecturaApp.Tests
+{
+    /// <summary>
+    /// Starts the server stand-in on a free port and the app as Android does; answers every alert with <see cref="respuesta"/>.
+    /// </summary>
+    public abstract class Prueba : IDisposable
+    {
+        protected readonly WebApplication servidor = Servidor.Crear(new[] { "--urls", "http://127.0.0.1:0" });
+        protected readonly MainActivity actividad = new MainActivity();
+        protected readonly List<AlertArguments> alertas = new List<AlertArguments>();
+        protected bool respuesta = true;
+
+        protected Prueba()
+        {
+            servidor.Start();
+            StaticData.url = servidor.Urls.First() + "/api/";
+            StaticData.almacenSelec = null;
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (pagina, alerta) =>
+            {
+                lock (alertas) alertas.Add(alerta);
+                alerta.SetResult(respuesta);
+            });
+            actividad.PerformCreate(null);
+        }
+
+        public void Dispose()
+        {
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+            servidor.StopAsync().Wait();
+        }
+
+        protected Datos datos => servidor.Services.GetRequiredService<Datos>();
+
+        protected static MainPage shell => (MainPage)Application.Current.MainPage;
+
+        protected static void Esperar(Func<bool> condicion)
+        {
+            var reloj = Stopwatch.StartNew();
+            while (!condicion())
+            {
+                Assert.True(reloj.Elapsed < TimeSpan.FromSeconds(10), "tiempo de espera agotado");
+                Thread.Sleep(10);
+            }
+        }
+
+        protected static T Pagina<T>() where T : Page
+        {
+            Esperar(() => shell.CurrentPage is T);
+            return (T)shell.CurrentPage;
+        }
+
+        /// <summary>Waits for the alert with this title and takes it from the list.</summary>
+        protected AlertArguments Alerta(string titulo)
+        {
+            AlertArguments alerta = null;
+            Esperar(() => { lock (alertas) alerta = alertas.FirstOrDefault(a => a.Title == titulo); return alerta != null; });
+            lock (alertas) alertas.Remove(alerta);
+            return alerta;
+        }
+
+        /// <summary>Opens a page by its route from Inicio, as its buttons do.</summary>
+        protected static T Ir<T>(string ruta) where T : Page
+        {
+            ((HomeViewModel)Pagina<Home>().BindingContext).Ir.Execute(ruta);
+            return Pagina<T>();
+        }
+
+        protected static TVm Vm<TVm>(Page pagina) where TVm : BaseViewModel
+        {
+            Esperar(() => pagina.BindingContext is TVm);
+            return (TVm)pagina.BindingContext;
+        }
+    }
+}
