@@ -9,6 +9,7 @@ namespace EvnoRoApi
     public class Datos
     {
         public List<AdCabInv> Inventarios { get; set; }
+        public List<AdLinInv> Lineas { get; set; }
     }
 
     public static class Servidor
@@ -24,6 +25,23 @@ namespace EvnoRoApi
             var app = builder.Build();
             var api = app.MapGroup("/api");
             api.MapGet("/inventarios", () => datos.Inventarios);
+            api.MapGet("/inventarios/{nroInv}/lineas/{lote}", (double nroInv, string lote) => datos.Lineas.Where(l => l.NroInv == nroInv && l.Lote == lote));
+            api.MapPost("/lecturas", (RecInv lectura) =>
+            {
+                if (!datos.Inventarios.Any(i => i.NroInv == lectura.NroInv))
+                {
+                    return Results.NotFound();
+                }
+                var linea = datos.Lineas.FirstOrDefault(l => l.NroInv == lectura.NroInv && l.Lote == lectura.Lote && l.Empla == lectura.Empla);
+                if (linea == null)
+                {
+                    linea = new AdLinInv { NroInv = lectura.NroInv, Lote = lectura.Lote, Empla = lectura.Empla };
+                    datos.Lineas.Add(linea);
+                }
+                linea.Recuento += lectura.Cantidad;
+                linea.PaletsRec = (linea.PaletsRec ?? 0) + lectura.Palets;
+                return Results.Ok(linea);
+            });
             return app;
         }
     }

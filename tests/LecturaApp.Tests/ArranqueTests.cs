@@ -64,12 +64,10 @@ namespace LecturaApp.Tests
             Pagina<Home>();
             Assert.False(actividad.IsFinishing);
 
-            respuesta = false;
             actividad.OnBackPressed();
-            Assert.Equal("Desea salir de la aplicación?", Alerta("Salir").Message);
+            Assert.Equal("Desea salir de la aplicación?", Alerta("Salir", false).Message);
             Assert.False(actividad.IsFinishing);
 
-            respuesta = true;
             actividad.OnBackPressed();
             Alerta("Salir");
             Esperar(() => actividad.IsFinishing);

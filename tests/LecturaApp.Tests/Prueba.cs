@@ -21,25 +21,20 @@ using Xunit;
 namespace LecturaApp.Tests
 {
     /// <summary>
-    /// Starts the server stand-in on a free port and the app as Android does; answers every alert with <see cref="respuesta"/>.
+    /// Starts the server stand-in on a free port and the app as Android does; alerts wait until the test answers them.
     /// </summary>
     public abstract class Prueba : IDisposable
     {
         protected readonly WebApplication servidor = Servidor.Crear(new[] { "--urls", "http://127.0.0.1:0" });
         protected readonly MainActivity actividad = new MainActivity();
         protected readonly List<AlertArguments> alertas = new List<AlertArguments>();
-        protected bool respuesta = true;
 
         protected Prueba()
         {
             servidor.Start();
             StaticData.url = servidor.Urls.First() + "/api/";
             StaticData.almacenSelec = null;
-            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (pagina, alerta) =>
-            {
-                lock (alertas) alertas.Add(alerta);
-                alerta.SetResult(respuesta);
-            });
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (pagina, alerta) => { lock (alertas) alertas.Add(alerta); });
             actividad.PerformCreate(null);
         }
 
@@ -69,12 +64,13 @@ namespace LecturaApp.Tests
             return (T)shell.CurrentPage;
         }
 
-        /// <summary>Waits for the alert with this title and takes it from the list.</summary>
-        protected AlertArguments Alerta(string titulo)
+        /// <summary>Waits for the alert with this title and answers it.</summary>
+        protected AlertArguments Alerta(string titulo, bool respuesta = true)
         {
             AlertArguments alerta = null;
             Esperar(() => { lock (alertas) alerta = alertas.FirstOrDefault(a => a.Title == titulo); return alerta != null; });
             lock (alertas) alertas.Remove(alerta);
+            alerta.SetResult(respuesta);
             return alerta;
         }
 
@@ -83,6 +79,13 @@ namespace LecturaApp.Tests
         {
             ((HomeViewModel)Pagina<Home>().BindingContext).Ir.Execute(ruta);
             return Pagina<T>();
+        }
+
+        /// <summary>The page's entry with this placeholder, for those without a name.</summary>
+        protected static Entry Campo(ContentPage pagina, string placeholder)
+        {
+            var contenido = pagina.Content is ScrollView scroll ? scroll.Content : pagina.Content;
+            return ((Layout<View>)contenido).Children.OfType<Entry>().First(e => e.Placeholder == placeholder);
         }
 
         protected static TVm Vm<TVm>(Page pagina) where TVm : BaseViewModel
