@@ -10,6 +10,8 @@ namespace EvnoRoApi
     {
         public List<AdCabInv> Inventarios { get; set; }
         public List<AdLinInv> Lineas { get; set; }
+        public List<AdEmpla> Emplazamientos { get; set; }
+        public Dictionary<string, List<string>> Ubicaciones { get; set; }
     }
 
     public static class Servidor
@@ -42,6 +44,19 @@ namespace EvnoRoApi
                 linea.PaletsRec = (linea.PaletsRec ?? 0) + lectura.Palets;
                 return Results.Ok(linea);
             });
+            api.MapGet("/emplazamientos/{lote}", (string lote) => datos.Emplazamientos.Where(e => e.Lote == lote));
+            api.MapPut("/emplazamientos/{lote}/{linea}", (string lote, double linea, string empla) =>
+            {
+                var emplazamiento = datos.Emplazamientos.FirstOrDefault(e => e.Lote == lote && e.Linea == linea);
+                if (emplazamiento == null)
+                {
+                    return Results.NotFound();
+                }
+                emplazamiento.Empla = empla;
+                emplazamiento.FechaEmpla = DateTime.Today.ToString("yyyy-MM-dd");
+                return Results.Ok();
+            });
+            api.MapGet("/ubicaciones", (string almacen) => datos.Ubicaciones.GetValueOrDefault(almacen, new List<string>()).Select(u => new Ubicaciones { Ubicacion = u }));
             return app;
         }
     }
