@@ -65,7 +65,7 @@ namespace Android.Runtime
 
 namespace Android.Views.InputMethods
 {
-    public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
+    public enum HideSoftInputFlags { None }
 
     public class InputMethodManager
     {

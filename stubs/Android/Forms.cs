@@ -1,5 +1,4 @@
-// Stand-in for Xamarin.Forms.Platform.Android, headless: starts Xamarin.Forms without a screen and does the
-// platform's part for the app (pages enabled, focus answered, renderers created, Shell content realized).
+// Stand-in for Xamarin.Forms.Platform.Android, headless: Xamarin.Forms without a screen; the platform's part for the app.
 using System;
 using System.IO;
 using System.Reflection;
@@ -43,8 +42,8 @@ namespace Xamarin.Forms
             public OSAppTheme RequestedTheme => OSAppTheme.Unspecified;
             public string RuntimePlatform => Device.Android;
 
-            /// <summary>Headless: the caller's thread stands for the main thread.</summary>
-            public void BeginInvokeOnMainThread(Action action) => action();
+            /// <summary>Headless: runs the action at once on the caller's thread, one at a time as on a main thread.</summary>
+            public void BeginInvokeOnMainThread(Action action) { lock (this) action(); }
             public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
             public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => 14;
             public Color GetNamedColor(string name) => Color.Default;
@@ -123,16 +122,10 @@ namespace Xamarin.Forms.Platform.Android
         public static EntryRenderer GetRenderer(VisualElement element) => Renderers.TryGetValue(element, out var renderer) ? renderer : null;
     }
 
-    public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
+    public class ElementChangedEventArgs<TElement>(TElement oldElement, TElement newElement) : EventArgs where TElement : Element
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
-        {
-            OldElement = oldElement;
-            NewElement = newElement;
-        }
-
-        public TElement OldElement { get; }
-        public TElement NewElement { get; }
+        public TElement OldElement { get; } = oldElement;
+        public TElement NewElement { get; } = newElement;
     }
 
     public class EntryRenderer

@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
-using System.Threading.Tasks;
 using Android.Content;
 using Android.Views.InputMethods;
 using LecturaApp.Controls;

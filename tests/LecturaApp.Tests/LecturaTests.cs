@@ -1,4 +1,3 @@
-using System.Linq;
 using LecturaApp.Controls;
 using LecturaApp.ViewModels;
 using LecturaApp.Views;
@@ -62,7 +61,7 @@ namespace LecturaApp.Tests
             pagina.FindByName<Entry>("txtCB").Text = "L100";
             vm.Guardar.Execute(null);
             Assert.Equal("La cantidad debe ser mayor que cero", Alerta("Lectura").Message);
-            Assert.Equal(new[] { 30d, 12, 0 }, datos.Lineas.Select(l => l.Recuento));
+            Assert.Equal(new[] { 30d, 12 }, datos.Lineas.Select(l => l.Recuento));
         }
 
         [Fact]

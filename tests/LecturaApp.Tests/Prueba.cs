@@ -1,8 +1,4 @@
-using System;
-using System.Collections.Generic;
 using System.Diagnostics;
-using System.Linq;
-using System.Threading;
 using EvnoRoApi;
 using LecturaApp.Controls;
 using LecturaApp.Droid;
@@ -11,7 +7,6 @@ using LecturaApp.Views;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
-using ModelsEvnoRo.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xunit;
@@ -20,9 +15,7 @@ using Xunit;
 
 namespace LecturaApp.Tests
 {
-    /// <summary>
-    /// Starts the server stand-in on a free port and the app as Android does; alerts wait until the test answers them.
-    /// </summary>
+    /// <summary>Starts the server stand-in on a free port and the app as Android does; alerts wait for the test's answer.</summary>
     public abstract class Prueba : IDisposable
     {
         protected readonly WebApplication servidor = Servidor.Crear(new[] { "--urls", "http://127.0.0.1:0" });
@@ -48,11 +41,18 @@ namespace LecturaApp.Tests
 
         protected static MainPage shell => (MainPage)Application.Current.MainPage;
 
+        /// <summary>Polls the condition on the main thread, so that it never sees a page half built.</summary>
         protected static void Esperar(Func<bool> condicion)
         {
             var reloj = Stopwatch.StartNew();
-            while (!condicion())
+            var cumplida = false;
+            while (true)
             {
+                Device.BeginInvokeOnMainThread(() => cumplida = condicion());
+                if (cumplida)
+                {
+                    return;
+                }
                 Assert.True(reloj.Elapsed < TimeSpan.FromSeconds(10), "tiempo de espera agotado");
                 Thread.Sleep(10);
             }
@@ -77,7 +77,8 @@ namespace LecturaApp.Tests
         /// <summary>Opens a page by its route from Inicio, as its buttons do.</summary>
         protected static T Ir<T>(string ruta) where T : Page
         {
-            ((HomeViewModel)Pagina<Home>().BindingContext).Ir.Execute(ruta);
+            var inicio = Pagina<Home>();
+            Device.BeginInvokeOnMainThread(() => ((HomeViewModel)inicio.BindingContext).Ir.Execute(ruta));
             return Pagina<T>();
         }
 

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using LecturaApp.ViewModels;
 using LecturaApp.Views;
 using ModelsEvnoRo.Models;
