@@ -12,6 +12,12 @@ namespace EvnoRoApi
         public List<AdLinInv> Lineas { get; set; }
         public List<AdEmpla> Emplazamientos { get; set; }
         public Dictionary<string, List<string>> Ubicaciones { get; set; }
+        public List<Lotes> Lotes { get; set; }
+        public List<AdCodCli> Clientes { get; set; }
+        public List<Seccion> Secciones { get; set; }
+        public List<CabeceraEntrada> Entradas { get; set; }
+        /// <summary>Lines of each delivery, by its Nroalb.</summary>
+        public Dictionary<double, List<LineasEntrada>> LineasEntrada { get; set; } = [];
     }
 
     public static class Servidor
@@ -56,7 +62,34 @@ namespace EvnoRoApi
                 emplazamiento.FechaEmpla = DateTime.Today.ToString("yyyy-MM-dd");
                 return Results.Ok();
             });
-            api.MapGet("/ubicaciones", (string almacen) => datos.Ubicaciones.GetValueOrDefault(almacen, new List<string>()).Select(u => new Ubicaciones { Ubicacion = u }));
+            api.MapGet("/ubicaciones", (string almacen) => datos.Ubicaciones.GetValueOrDefault(almacen, []).Select(u => new Ubicaciones { Ubicacion = u }));
+            api.MapGet("/clientes", () => datos.Clientes);
+            api.MapGet("/secciones", () => datos.Secciones);
+            api.MapGet("/entradas", () => datos.Entradas);
+            api.MapGet("/lotes/{lote}", (string lote) => datos.Lotes.FirstOrDefault(l => l.Lote == lote) is Lotes l ? Results.Ok(l) : Results.NotFound());
+            api.MapPost("/entradas", (EnvioEntrada envio) =>
+            {
+                var cabecera = envio.CabE;
+                var linea = envio.LinE;
+                if (cabecera.Nroalb == null)
+                {
+                    cabecera.Nroalb = datos.Entradas.Max(e => e.Nroalb) + 1;
+                    datos.Entradas.Add(cabecera);
+                    datos.LineasEntrada[cabecera.Nroalb.Value] = [];
+                }
+                datos.LineasEntrada[cabecera.Nroalb.Value].Add(linea);
+                if (envio.NLinE != null && !datos.Lotes.Any(l => l.Lote == envio.NLinE.Lote))
+                {
+                    datos.Lotes.Add(envio.NLinE);
+                }
+                datos.Emplazamientos.Add(new AdEmpla
+                {
+                    Lote = linea.Lote, Cliente = cabecera.Codcli, Seccion = cabecera.Seccion, Almacen = linea.AlmacenLote, Empla = linea.Empla,
+                    Unidades = linea.Unidades, Palets = linea.Palets, FechaEmpla = DateTime.Today.ToString("yyyy-MM-dd"),
+                    Linea = datos.Emplazamientos.Count(e => e.Lote == linea.Lote) + 1
+                });
+                return cabecera.Nroalb;
+            });
             return app;
         }
     }
