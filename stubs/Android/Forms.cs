@@ -122,11 +122,7 @@ namespace Xamarin.Forms.Platform.Android
         public static EntryRenderer GetRenderer(VisualElement element) => Renderers.TryGetValue(element, out var renderer) ? renderer : null;
     }
 
-    public class ElementChangedEventArgs<TElement>(TElement oldElement, TElement newElement) : EventArgs where TElement : Element
-    {
-        public TElement OldElement { get; } = oldElement;
-        public TElement NewElement { get; } = newElement;
-    }
+    public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element { }
 
     public class EntryRenderer
     {
@@ -139,9 +135,8 @@ namespace Xamarin.Forms.Platform.Android
 
         public void SetElement(Entry element)
         {
-            var oldElement = Element;
             Element = element;
-            OnElementChanged(new ElementChangedEventArgs<Entry>(oldElement, element));
+            OnElementChanged(new ElementChangedEventArgs<Entry>());
         }
 
         /// <summary>Creates the native control the first time.</summary>
