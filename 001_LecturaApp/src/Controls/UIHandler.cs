@@ -77,9 +77,8 @@ namespace LecturaApp.Controls {
         /// <param name="mensaje">Mensaje o <see cref="Exception" /></param>
         /// <param name="aceptar">Texto del boton para cerrar el mensaje</param>
         public static void Alert(string titulo, string mensaje, string aceptar){
-            // Navigation calls must run on the main thread. The async lambda becomes an Action
-            // that returns at its first await, so RunOnUI's try/catch only sees errors thrown
-            // before that point.
+            // Navigation calls must run on the main thread. The async lambda goes to the Func<Task>
+            // form of RunOnUI, which also catches errors thrown after its first await.
             RunOnUI(async () => {
                 await Application.Current.MainPage.DisplayAlert(titulo, mensaje, aceptar);
             });
@@ -184,6 +183,23 @@ namespace LecturaApp.Controls {
                     error(e);
                 }
             });
+        }
+
+        /// <summary>
+        /// Igual que <see cref="RunOnUI(Action, Action{Exception})"/> para lambdas async: los errores despues del primer await tambien llegan a <paramref name="error"/>
+        /// </summary>
+        public static void RunOnUI(Func<Task> lambda, Action<Exception> error = null) {
+            if (error == null) {
+                error = defaultCatch;
+            }
+
+            RunOnUI(new Action(async () => {
+                try {
+                    await lambda();
+                } catch (Exception e) {
+                    error(e);
+                }
+            }));
         }
 
         /// <summary>
