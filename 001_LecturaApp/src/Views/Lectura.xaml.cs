@@ -56,7 +56,7 @@ namespace LecturaApp.Views
             {
                 if (entry.Text != "" && entry.Text != null)
                 {
-                    ((Entry)sender).Text = ((Entry)sender).Text.ToUpper();
+                    entry.Text = entry.Text.ToUpper();
                 }
 
             }
