@@ -37,7 +37,7 @@ namespace LecturaApp.Droid
                        {
                            // The control may be disposed before the posted callback runs; that
                            // exception is swallowed.
-                           System.Console.WriteLine(((InputMethodManager)Control.Context.GetSystemService(Context.InputMethodService)).HideSoftInputFromWindow(Control.WindowToken, 0));
+                           System.Console.WriteLine(((InputMethodManager)Control.Context.GetSystemService(Context.InputMethodService)).HideSoftInputFromWindow(Control.WindowToken, HideSoftInputFlags.None));
                        }
                        catch(ObjectDisposedException)
                        {
@@ -52,7 +52,7 @@ namespace LecturaApp.Droid
                     {
                         try
                         {
-                            System.Console.WriteLine(((InputMethodManager)Control.Context.GetSystemService(Context.InputMethodService)).HideSoftInputFromWindow(Control.WindowToken, 0));
+                            System.Console.WriteLine(((InputMethodManager)Control.Context.GetSystemService(Context.InputMethodService)).HideSoftInputFromWindow(Control.WindowToken, HideSoftInputFlags.None));
                         }
                         catch(ObjectDisposedException)
                         {
