@@ -14,7 +14,7 @@ namespace LecturaApp.Tests
     public class ArranqueTests : Prueba
     {
         [Fact]
-        public void J1_MainActivity_arranca_App_con_sus_pestanas_e_Inicio_primero()
+        public void MainActivity_arranca_App_con_sus_pestanas_e_Inicio_primero()
         {
             Assert.IsType<App>(Application.Current);
             Assert.Equal(new[] { "Inicio", "Lectura", "Reubicar", "Entradas", "Configuración" }, shell.CurrentItem.Items.Select(s => s.Title));
@@ -22,7 +22,7 @@ namespace LecturaApp.Tests
         }
 
         [Fact]
-        public void J2_Inicio_muestra_el_inventario_y_abre_paginas_por_su_ruta()
+        public void Inicio_muestra_el_inventario_y_abre_paginas_por_su_ruta()
         {
             Label inventario(Home inicio) => (Label)((StackLayout)inicio.Content).Children[0];
             Assert.Equal("Sin inventario", inventario(Pagina<Home>()).Text);
@@ -34,7 +34,7 @@ namespace LecturaApp.Tests
         }
 
         [Fact]
-        public void J3_Configuracion_elige_el_inventario_de_la_lista_del_servidor()
+        public void Configuracion_elige_el_inventario_de_la_lista_del_servidor()
         {
             var pagina = Ir<Configuracion>("Configuracion");
             var comboBox = pagina.FindByName<SfComboBox>("comboBox");
@@ -54,7 +54,7 @@ namespace LecturaApp.Tests
         }
 
         [Fact]
-        public void J7_Atras_vuelve_y_en_la_raiz_pregunta_antes_de_cerrar()
+        public void Atras_vuelve_y_en_la_raiz_pregunta_antes_de_cerrar()
         {
             Ir<Configuracion>("Configuracion");
             actividad.OnBackPressed();
@@ -71,7 +71,7 @@ namespace LecturaApp.Tests
         }
 
         [Fact]
-        public void J8_El_lector_no_muestra_el_teclado_en_pantalla()
+        public void El_lector_no_muestra_el_teclado_en_pantalla()
         {
             StaticData.almacenSelec = datos.Inventarios[0];
             var txtCB = Ir<Lectura>("Lectura").FindByName<Entry>("txtCB");
@@ -85,7 +85,7 @@ namespace LecturaApp.Tests
         }
 
         [Fact]
-        public async Task J9_Sin_servidor_se_muestra_un_error_en_vez_de_cerrarse()
+        public async Task Sin_servidor_se_muestra_un_error_en_vez_de_cerrarse()
         {
             await servidor.StopAsync();
             Ir<Configuracion>("Configuracion");

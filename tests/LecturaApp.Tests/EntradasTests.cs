@@ -16,7 +16,7 @@ namespace LecturaApp.Tests
         }
 
         [Fact]
-        public void J6_Entradas_registra_un_albaran_con_un_lote_conocido_y_uno_nuevo()
+        public void Entradas_registra_un_albaran_con_un_lote_conocido_y_uno_nuevo()
         {
             var cabecera = Ir<Cabecera>("Entradas");
             Elegir(cabecera, "comboBox");

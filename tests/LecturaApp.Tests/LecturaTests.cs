@@ -16,7 +16,7 @@ namespace LecturaApp.Tests
         }
 
         [Fact]
-        public void J4_Lectura_cuenta_un_lote_del_inventario()
+        public void Lectura_cuenta_un_lote_del_inventario()
         {
             var pagina = Abrir();
             var vm = Vm<LecturaViewModel>(pagina);

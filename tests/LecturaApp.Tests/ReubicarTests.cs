@@ -17,7 +17,7 @@ namespace LecturaApp.Tests
         }
 
         [Fact]
-        public void J5_Reubicar_mueve_un_emplazamiento_del_lote_a_otra_ubicacion()
+        public void Reubicar_mueve_un_emplazamiento_del_lote_a_otra_ubicacion()
         {
             var vm = Buscar("L100");
             Esperar(() => vm.Emplazamientos != null);
